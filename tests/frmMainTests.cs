@@ -9,7 +9,6 @@ using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
-using ReshackerScriptCreator;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
