@@ -34,6 +34,12 @@ namespace ReshackerScriptCreator
 			private System.Windows.Forms.Label lblResourceAddress;
 			private System.Windows.Forms.ProgressBar progressBar;
 			private string fileName;
+			// The boxes as they were when Create was clicked; the script worker reads these, not the boxes.
+			private string dirText;
+			private string exeText;
+			private string saveAsText;
+			private string logText;
+			private string resourceAddressText;
 			private System.ComponentModel.IContainer components = null;
 		#endregion
 		
@@ -343,7 +349,7 @@ namespace ReshackerScriptCreator
 				{
 					string strDir;
 					string strResourceDir;
-					string[] resourceDirs = System.IO.Directory.GetDirectories(txtDir.Text);
+					string[] resourceDirs = System.IO.Directory.GetDirectories(dirText);
 					for (int dirs = 0; dirs < resourceDirs.Length; dirs++)
 					{
 						strDir = resourceDirs[dirs];
@@ -389,9 +395,9 @@ namespace ReshackerScriptCreator
 						// Encoding.Default writes in the system ANSI code page.
 						SW = new StreamWriter(FS, Encoding.Default);
 						SW.WriteLine("[FILENAMES]");
-						SW.WriteLine("Exe = " + txtExe.Text + @"\" + fileName);
-						SW.WriteLine("SaveAs =" + txtSaveAs.Text + @"\" + fileName);
-						SW.WriteLine("Log =" + txtLog.Text + @"\" + fileName + ".log");
+						SW.WriteLine("Exe = " + exeText + @"\" + fileName);
+						SW.WriteLine("SaveAs =" + saveAsText + @"\" + fileName);
+						SW.WriteLine("Log =" + logText + @"\" + fileName + ".log");
 						SW.WriteLine("");
 						SW.WriteLine("[COMMANDS]");
 						// Commands are always written in the order AVI, BITMAP, ICONGROUP.
@@ -401,19 +407,19 @@ namespace ReshackerScriptCreator
 							tDir = resources[files];
 							// The resource name is the file name without its extension, so
 							// "101.avi" becomes "-modify "<address>\app.exe\101.avi", AVI, 101,".
-							SW.WriteLine(@"-modify """ + txtResourceAddress.Text + @"\" + System.IO.Path.GetFileName(sDir) + @"\" + System.IO.Path.GetFileName(tDir) + @""", AVI, " + System.IO.Path.GetFileNameWithoutExtension(tDir) + @",");
+							SW.WriteLine(@"-modify """ + resourceAddressText + @"\" + System.IO.Path.GetFileName(sDir) + @"\" + System.IO.Path.GetFileName(tDir) + @""", AVI, " + System.IO.Path.GetFileNameWithoutExtension(tDir) + @",");
 						}
 						resources = System.IO.Directory.GetFiles(rDir, "*.bmp");
 						for (int files = 0; files < resources.Length; files++)
 						{
 							tDir = resources[files];
-							SW.WriteLine(@"-modify """ + txtResourceAddress.Text + @"\" + System.IO.Path.GetFileName(sDir) + @"\" + System.IO.Path.GetFileName(tDir) + @""", BITMAP, " + System.IO.Path.GetFileNameWithoutExtension(tDir) + @",");
+							SW.WriteLine(@"-modify """ + resourceAddressText + @"\" + System.IO.Path.GetFileName(sDir) + @"\" + System.IO.Path.GetFileName(tDir) + @""", BITMAP, " + System.IO.Path.GetFileNameWithoutExtension(tDir) + @",");
 						}
 						resources = System.IO.Directory.GetFiles(rDir, "*.ico");
 						for (int files = 0; files < resources.Length; files++)
 						{
 							tDir = resources[files];
-							SW.WriteLine(@"-modify """ + txtResourceAddress.Text + @"\" + System.IO.Path.GetFileName(sDir) + @"\" + System.IO.Path.GetFileName(tDir) + @""", ICONGROUP, " + System.IO.Path.GetFileNameWithoutExtension(tDir) + @",");
+							SW.WriteLine(@"-modify """ + resourceAddressText + @"\" + System.IO.Path.GetFileName(sDir) + @"\" + System.IO.Path.GetFileName(tDir) + @""", ICONGROUP, " + System.IO.Path.GetFileNameWithoutExtension(tDir) + @",");
 						}
 						SW.Close();
 						// Recursion happens only after the writer is closed, so each script is
@@ -447,8 +453,13 @@ namespace ReshackerScriptCreator
 				{
 					MessageBox.Show(this, "Please, be sure to enter all information.", "Missing information", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
-				else
+				else if ( !scriptWorker.IsBusy )
 				{
+					dirText = txtDir.Text;
+					exeText = txtExe.Text;
+					saveAsText = txtSaveAs.Text;
+					logText = txtLog.Text;
+					resourceAddressText = txtResourceAddress.Text;
 					scriptWorker.RunWorkerAsync();
 				}
 			}
@@ -459,7 +470,7 @@ namespace ReshackerScriptCreator
 				// searched only when earlier ones return false.
 				if ( findResources("*.avi") || findResources("*.bmp") || findResources("*.ico") )
 				{
-					WriteScript(txtDir.Text);
+					WriteScript(dirText);
 				}
 			}
 			
@@ -477,18 +488,21 @@ namespace ReshackerScriptCreator
 				{
 					winAbout.Close();
 				}
+				winAbout.Dispose();
 			}
 			
 			void picStep1Click(object sender, System.EventArgs e)
 			{
 				frmEx1 winEx1 = new frmEx1();
 				winEx1.ShowDialog(this);
+				winEx1.Dispose();
 			}
 			
 			void picStep2Click(object sender, System.EventArgs e)
 			{
 				frmEx2 winEx2 = new frmEx2();
 				winEx2.ShowDialog(this);
+				winEx2.Dispose();
 			}
 		#endregion
 	}

@@ -25,12 +25,14 @@ namespace ReshackerScriptCreator.Tests
 		private readonly List<Form> dialogs = new List<Form>();
 		private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
 		private readonly frmMain form;
+		private readonly BackgroundWorker worker;
 		private Action<Form> answer = dialog => dialog.Close();
 
 		public frmMainTests()
 		{
 			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 			form = new frmMain();
+			worker = (BackgroundWorker)typeof(frmMain).GetField("scriptWorker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 			form.Show();
 			closer.Interval = 100;
 			closer.Tick += delegate
@@ -58,7 +60,6 @@ namespace ReshackerScriptCreator.Tests
 		/// </summary>
 		private void WaitForScripts()
 		{
-			BackgroundWorker worker = (BackgroundWorker)typeof(frmMain).GetField("scriptWorker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 			Stopwatch watch = Stopwatch.StartNew();
 			while ( worker.IsBusy && watch.Elapsed.TotalSeconds < 30 )
 			{
@@ -164,6 +165,28 @@ namespace ReshackerScriptCreator.Tests
 		}
 
 		[Fact]
+		public void CreateWritesTheBoxesAsClickedAndASecondClickWhileBusyIsIgnored()
+		{
+			MakeFile("app.exe", "set1", "101.avi");
+			FillBoxes(root);
+			// Holds the worker until the test lets it go, ahead of frmMain's own DoWork handler.
+			ManualResetEvent gate = new ManualResetEvent(false);
+			DoWorkEventHandler work = (DoWorkEventHandler)Delegate.CreateDelegate(typeof(DoWorkEventHandler), form, "scriptWorkerDoWork");
+			worker.DoWork -= work;
+			worker.DoWork += delegate { gate.WaitOne(); };
+			worker.DoWork += work;
+
+			Find<Button>(form, "btnCreate").PerformClick();
+			Find<TextBox>(form, "txtExe").Text = @"C:\changed";
+			Find<Button>(form, "btnCreate").PerformClick();
+			gate.Set();
+			WaitForScripts();
+
+			Assert.Equal(new[] { "Complete" }, Captions());
+			Assert.Equal(@"Exe = C:\in\app.exe", File.ReadAllLines(Path.Combine(root, "app.exe", "set1", "set1.txt"))[1]);
+		}
+
+		[Fact]
 		public void CreateWithAnEmptyBoxWarnsAndWritesNoScript()
 		{
 			MakeFile("app.exe", "set1", "101.avi");
@@ -191,6 +214,12 @@ namespace ReshackerScriptCreator.Tests
 		public void EachStepPictureShowsItsOwnExample()
 		{
 			ResourceManager art = new ResourceManager("ReshackerScriptCreator.Properties.Resources", typeof(frmMain).Assembly);
+			List<Size> shown = new List<Size>();
+			answer = dialog =>
+			{
+				shown.Add(Find<PictureBox>(dialog, "picExample").Image.Size);
+				dialog.Close();
+			};
 
 			foreach ( string step in new[] { "picStep1Click", "picStep2Click" } )
 			{
@@ -202,7 +231,7 @@ namespace ReshackerScriptCreator.Tests
 			for ( int step = 0; step < 2; step++ )
 			{
 				// The two placeholder images differ in size.
-				Assert.Equal(((Bitmap)art.GetObject("example" + (step + 1))).Size, Find<PictureBox>(dialogs[step], "picExample").Image.Size);
+				Assert.Equal(((Bitmap)art.GetObject("example" + (step + 1))).Size, shown[step]);
 			}
 		}
 	}
