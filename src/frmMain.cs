@@ -348,7 +348,6 @@ namespace ReshackerScriptCreator
 				try
 				{
 					string strDir;
-					string strResourceDir;
 					string[] resourceDirs = System.IO.Directory.GetDirectories(dirText);
 					for (int dirs = 0; dirs < resourceDirs.Length; dirs++)
 					{
@@ -356,7 +355,6 @@ namespace ReshackerScriptCreator
 						string[] resourceFiles = System.IO.Directory.GetFiles(strDir, ext);
 						for (int files = 0; files < resourceFiles.Length; files++)
 						{
-							strResourceDir = resourceFiles[files];
 							return true;
 						} // end for
 						WriteScript(strDir);
