@@ -379,7 +379,7 @@ namespace ReshackerScriptCreator
 				try
 				{
 					string rDir; // resource
-					string tDir;
+					string resourceFile;
 					FileStream FS;
 					StreamWriter SW;
 					
@@ -402,22 +402,22 @@ namespace ReshackerScriptCreator
 						string[] resources = System.IO.Directory.GetFiles(rDir, "*.avi");
 						for (int files = 0; files < resources.Length; files++)
 						{
-							tDir = resources[files];
+							resourceFile = resources[files];
 							// The resource name is the file name without its extension, so
 							// "101.avi" becomes "-modify "<address>\app.exe\101.avi", AVI, 101,".
-							SW.WriteLine(@"-modify """ + resourceAddressText + @"\" + System.IO.Path.GetFileName(sDir) + @"\" + System.IO.Path.GetFileName(tDir) + @""", AVI, " + System.IO.Path.GetFileNameWithoutExtension(tDir) + @",");
+							SW.WriteLine(@"-modify """ + resourceAddressText + @"\" + System.IO.Path.GetFileName(sDir) + @"\" + System.IO.Path.GetFileName(resourceFile) + @""", AVI, " + System.IO.Path.GetFileNameWithoutExtension(resourceFile) + @",");
 						}
 						resources = System.IO.Directory.GetFiles(rDir, "*.bmp");
 						for (int files = 0; files < resources.Length; files++)
 						{
-							tDir = resources[files];
-							SW.WriteLine(@"-modify """ + resourceAddressText + @"\" + System.IO.Path.GetFileName(sDir) + @"\" + System.IO.Path.GetFileName(tDir) + @""", BITMAP, " + System.IO.Path.GetFileNameWithoutExtension(tDir) + @",");
+							resourceFile = resources[files];
+							SW.WriteLine(@"-modify """ + resourceAddressText + @"\" + System.IO.Path.GetFileName(sDir) + @"\" + System.IO.Path.GetFileName(resourceFile) + @""", BITMAP, " + System.IO.Path.GetFileNameWithoutExtension(resourceFile) + @",");
 						}
 						resources = System.IO.Directory.GetFiles(rDir, "*.ico");
 						for (int files = 0; files < resources.Length; files++)
 						{
-							tDir = resources[files];
-							SW.WriteLine(@"-modify """ + resourceAddressText + @"\" + System.IO.Path.GetFileName(sDir) + @"\" + System.IO.Path.GetFileName(tDir) + @""", ICONGROUP, " + System.IO.Path.GetFileNameWithoutExtension(tDir) + @",");
+							resourceFile = resources[files];
+							SW.WriteLine(@"-modify """ + resourceAddressText + @"\" + System.IO.Path.GetFileName(sDir) + @"\" + System.IO.Path.GetFileName(resourceFile) + @""", ICONGROUP, " + System.IO.Path.GetFileNameWithoutExtension(resourceFile) + @",");
 						}
 						SW.Close();
 						// Recursion happens only after the writer is closed, so each script is
